@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class MakeUpBtnController : MonoBehaviour
+{
+	public GameObject activePanel;
+
+	public GameObject[] deActivePanel;
+
+	public GameObject panelWindow;
+
+	/// <summary>
+	/// Every listed panel is hidden first, so the chosen panel stays visible even if it is also in
+	/// that list.
+	/// </summary>
+	private void OnClick()
+	{
+		GameObject[] array = this.deActivePanel;
+		for (int i = 0; i < array.Length; i++)
+		{
+			GameObject gameObject = array[i];
+			gameObject.SetActive(false);
+		}
+		this.activePanel.SetActive(true);
+		this.panelWindow.SetActive(true);
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Store : MonoBehaviour
+{
+	private static Store instance;
+
+	/// <summary>
+	/// Creates an instance on first use. Start, and with it the billing setup, runs only on an
+	/// instance attached to a scene object.
+	/// </summary>
+	public static Store Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = new Store();
+			}
+			return instance;
+		}
+	}
+
+	private void Start()
+	{
+		IABAndroid.init(GameIDs.ANDROID_INAPP_PURCHASE_KEY);
+	}
+
+	public void RequestPackage(string id)
+	{
+		IABAndroid.purchaseProduct(id);
+	}
+}
