@@ -2,15 +2,30 @@ using UnityEngine;
 
 public class BuyItems : MonoBehaviour
 {
+	private void Start()
+	{
+		EtceteraAndroidManager.alertButtonClickedEvent += this.alertButtonClicked;
+	}
+
 	/// <summary>
-	/// The back key only raises the quit dialog. What happens after an answer is chosen is not
-	/// handled here.
+	/// The back key raises the quit dialog. Its answer comes back to alertButtonClicked.
 	/// </summary>
 	private void Update()
 	{
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			EtceteraAndroid.showAlert("Kim's Leg Spa and Dressup", "Do you really want to quit Kim's Leg Spa and Dressup?", "Quit", "No");
+		}
+	}
+
+	/// <summary>
+	/// Quit ends the game; No only closes the dialog.
+	/// </summary>
+	private void alertButtonClicked(string buttonText)
+	{
+		if (buttonText == "Quit")
+		{
+			Application.Quit();
 		}
 	}
 

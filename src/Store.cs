@@ -20,9 +20,13 @@ public class Store : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Sets billing up and hands each product that it reports bought or restored to GameIDs.
+	/// </summary>
 	private void Start()
 	{
 		IABAndroid.init(GameIDs.ANDROID_INAPP_PURCHASE_KEY);
+		IABAndroidManager.purchaseSucceededEvent += GameIDs.Instance.PurchaseSucceeded;
 	}
 
 	public void RequestPackage(string id)
