@@ -34,48 +34,63 @@ public class Host
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		string command = words.Length > 0 ? words[0] : "";
+		string rest = string.Join(" ", words.Skip(1));
 		KeyCode key = KeyCode.None;
 		GameObject target;
-		if (command == "click" && this.Find(words, 1, out target))
+		GameObject other;
+		switch (command)
 		{
-			this.Touch(target, null);
-		}
-		else if (command == "press" && this.Find(words, 1, out target) && this.Touch(target, true))
-		{
-			this.pressed = target;
-		}
-		else if (command == "release" && this.Find(words, 1, out target))
-		{
-			if (target != this.pressed)
-			{
-				Console.WriteLine(words[1] + " is not pressed");
-			}
-			else
-			{
-				this.pressed = null;
-				this.Touch(target, false);
-			}
-		}
-		else if (command == "rub" && this.Find(words, 1, out target) && this.Find(words, 2, out GameObject other))
-		{
-			int steps;
-			this.Rub(target, other, words.Length > 3 && int.TryParse(words[3], out steps) ? steps : 1);
-		}
-		else if (command == "call" && this.Find(words, 1, out target) && words.Length > 2)
-		{
-			target.SendMessage(words[2]);
-		}
-		else if (command == "key" && (words.Length < 2 || !Enum.TryParse(words[1], out key)))
-		{
-			Console.WriteLine("unknown key: " + string.Join(" ", words.Skip(1)));
-		}
-		else if (command == "answer" && !EtceteraAndroidManager.chooseButton(string.Join(" ", words.Skip(1))))
-		{
-			Console.WriteLine("no dialog shows " + string.Join(" ", words.Skip(1)));
-		}
-		else if (!new string[] { "click", "press", "release", "rub", "call", "key", "answer" }.Contains(command))
-		{
-			Console.WriteLine("unknown command: " + line);
+			case "click":
+				if (this.Find(words, 1, out target))
+				{
+					this.Touch(target, null);
+				}
+				break;
+			case "press":
+				if (this.Find(words, 1, out target) && this.Touch(target, true))
+				{
+					this.pressed = target;
+				}
+				break;
+			case "release":
+				if (this.Find(words, 1, out target) && target != this.pressed)
+				{
+					Console.WriteLine(words[1] + " is not pressed");
+				}
+				else if (target != null)
+				{
+					this.pressed = null;
+					this.Touch(target, false);
+				}
+				break;
+			case "rub":
+				int steps;
+				if (this.Find(words, 1, out target) && this.Find(words, 2, out other))
+				{
+					this.Rub(target, other, words.Length > 3 && int.TryParse(words[3], out steps) ? steps : 1);
+				}
+				break;
+			case "call":
+				if (this.Find(words, 1, out target) && words.Length > 2)
+				{
+					target.SendMessage(words[2]);
+				}
+				break;
+			case "key":
+				if (!Enum.TryParse(rest, out key))
+				{
+					Console.WriteLine("unknown key: " + rest);
+				}
+				break;
+			case "answer":
+				if (!EtceteraAndroidManager.chooseButton(rest))
+				{
+					Console.WriteLine("no dialog shows " + rest);
+				}
+				break;
+			default:
+				Console.WriteLine("unknown command: " + line);
+				break;
 		}
 		EngineLoop.Frame(key);
 		this.Print();
