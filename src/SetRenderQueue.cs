@@ -23,20 +23,24 @@ public class SetRenderQueue : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A new material copy is built every frame, so a changed renderQueue is applied at once.
+	/// The material copy is built once, and its renderQueue is set every frame, so a changed
+	/// renderQueue is applied at once.
 	/// </summary>
 	private void Update()
 	{
 		if (this.ren != null)
 		{
-			this.mMat = new Material(this.ren.sharedMaterial);
+			if (this.mMat == null)
+			{
+				this.mMat = new Material(this.ren.sharedMaterial);
+				this.ren.material = this.mMat;
+			}
 			this.mMat.renderQueue = this.renderQueue;
-			this.ren.material = this.mMat;
 		}
 	}
 
 	/// <summary>
-	/// Only the copy made last is destroyed here.
+	/// The copy is destroyed here.
 	/// </summary>
 	private void OnDestroy()
 	{

@@ -187,7 +187,10 @@ public class ToolsPanelOne : MonoBehaviour
 		if (base.transform.name == "shampo" && col.transform.name == "gem4")
 		{
 			this.legFoam.alpha += 0.005f;
-			base.transform.audio.Play();
+			if (!base.transform.audio.isPlaying)
+			{
+				base.transform.audio.Play();
+			}
 			if (this.legFoam.alpha >= 1f)
 			{
 				this.helpBox1.GetComponent<TweenScale>().PlayReverse();
@@ -209,7 +212,10 @@ public class ToolsPanelOne : MonoBehaviour
 		if (base.transform.name == "stick" && col.transform.name == "gem2")
 		{
 			this.dust1.alpha += 0.005f;
-			base.transform.audio.Play();
+			if (!base.transform.audio.isPlaying)
+			{
+				base.transform.audio.Play();
+			}
 			if (this.dust1.alpha >= 1f)
 			{
 				this.helpBox2.GetComponent<TweenScale>().PlayReverse();

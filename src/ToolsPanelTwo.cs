@@ -150,7 +150,7 @@ public class ToolsPanelTwo : MonoBehaviour
 			// gem3 fades with the foam, but only the foam's alpha going below zero ends the step.
 			this.jhag2.alpha -= 0.005f;
 			this.gem3.alpha -= 0.005f;
-			if (this.jhag2.alpha < 0f)
+			if (this.jhag2.alpha < 0f && !this.isNextBtnEnable)
 			{
 				this.EnableNextBtn();
 			}

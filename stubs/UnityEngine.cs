@@ -295,9 +295,15 @@ namespace UnityEngine
 	{
 		public bool isPlaying;
 
+		/// <summary>
+		/// Seconds played since the clip last started; the frame loop moves it on.
+		/// </summary>
+		public float time;
+
 		public void Play()
 		{
 			this.isPlaying = true;
+			this.time = 0f;
 		}
 
 		public void Stop()
@@ -361,7 +367,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Runs one frame, 0.02 seconds long, with the given key down: Start where it is due, Update,
-		/// then each Invoke whose time has come.
+		/// then each Invoke whose time has come; the sounds that play move on.
 		/// </summary>
 		public static void Frame(KeyCode key = KeyCode.None)
 		{
@@ -380,6 +386,10 @@ namespace UnityEngine
 			{
 				EngineLoop.invokes.Remove(due);
 				EngineLoop.Call(due.Item2, due.Item3);
+			}
+			foreach (AudioSource source in EngineLoop.objects.Select(o => o.audio).Where(a => a != null && a.isPlaying))
+			{
+				source.time += 0.02f;
 			}
 			EngineLoop.time += 0.02f;
 			EngineLoop.keyDown = KeyCode.None;

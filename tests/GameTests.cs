@@ -57,8 +57,14 @@ public class GameTests
 		this.Use("spa2/machine", "spa2/dust2", 250);
 		this.Use("spa2/shampo", "spa2/jhag2", 210);
 		Assert.StartsWith("active off", this.host.State("spa2/nextBtn"));
-		this.Use("spa2/shower2", "spa2/jhag2");
+		this.Type("press spa2/shower2", "rub spa2/shower2 spa2/jhag2 250");
 		Assert.StartsWith("active on", this.host.State("spa2/nextBtn"));
+		// Rinsing on after the button shows lets its sound play on instead of restarting it.
+		AudioSource sound = EngineLoop.objects.Find(o => o.name == "particles2").audio;
+		float time = sound.time;
+		this.Type("rub spa2/shower2 spa2/jhag2");
+		Assert.True(sound.time > time);
+		this.Type("release spa2/shower2");
 		Assert.Contains("collider off", this.host.State("spa2/shower2"));
 	}
 
@@ -123,6 +129,10 @@ public class GameTests
 	public void TheSparklesKeepTheirRenderQueue()
 	{
 		Assert.Contains("render queue 3000", this.host.State("sparkles/particles"));
+		Renderer renderer = EngineLoop.objects.Find(o => o.renderer != null).renderer;
+		Material material = renderer.material;
+		this.Type("key None");
+		Assert.Same(material, renderer.material);
 	}
 
 	[Fact]
