@@ -6,7 +6,7 @@ public class SelectBlushOn : MonoBehaviour
 
 	public GameObject panelWindow;
 
-	private int eyelashNumber;
+	private int blushOnNumber;
 
 	/// <summary>
 	/// The object name is the blush number and resource file name. Numbers up to 3 are free, higher
@@ -14,15 +14,15 @@ public class SelectBlushOn : MonoBehaviour
 	/// </summary>
 	private void OnClick()
 	{
-		this.eyelashNumber = int.Parse(base.transform.name);
-		if (this.eyelashNumber <= 3)
+		this.blushOnNumber = int.Parse(base.transform.name);
+		if (this.blushOnNumber <= 3)
 		{
 			this.panelWindow.SetActive(false);
 			this.eyeBlushonTexture.gameObject.SetActive(true);
 			this.eyeBlushonTexture.mainTexture = (Resources.Load("MakeUp/blushon/" + base.transform.name) as Texture);
 			ShowSparkles.instance.ShowParticles();
 		}
-		else if (this.eyelashNumber > 3 && GameIDs.Instance.Blush)
+		else if (this.blushOnNumber > 3 && GameIDs.Instance.Blush)
 		{
 			this.panelWindow.SetActive(false);
 			this.eyeBlushonTexture.gameObject.SetActive(true);
