@@ -34,9 +34,9 @@ public class ToolsPanelOne : MonoBehaviour
 
 	public GameObject nextBtn;
 
-	private bool shower1;
+	private bool isShowerEnable;
 
-	private bool shower2;
+	private bool isTowelEnable;
 
 	private bool isMaskEnable;
 
@@ -112,7 +112,7 @@ public class ToolsPanelOne : MonoBehaviour
 		if (base.transform.name == "shampo" && !pressed)
 		{
 			this.helpBox1.GetComponent<TweenScale>().PlayReverse();
-			if (!this.shower1)
+			if (!this.isShowerEnable)
 			{
 				base.transform.GetComponent<TweenScale>().enabled = true;
 				base.transform.localScale = Vector3.one;
@@ -122,8 +122,8 @@ public class ToolsPanelOne : MonoBehaviour
 		{
 			this.waterfall.particleEmitter.emit = false;
 			this.waterfall.audio.Stop();
-			// Once the foam is washed off, release hands over to the mask tool. shower2 instead
-			// hands over to the towel.
+			// Once the foam is washed off, release hands over to the mask tool.
+			// isTowelEnable instead hands over to the towel.
 			if (this.isMaskEnable)
 			{
 				this.shower.collider.enabled = false;
@@ -131,7 +131,7 @@ public class ToolsPanelOne : MonoBehaviour
 				this.shower.GetComponent<TweenAlpha>().PlayReverse();
 				this.maskTool.GetComponent<TweenScale>().Play();
 			}
-			if (this.shower2)
+			if (this.isTowelEnable)
 			{
 				this.shower.collider.enabled = false;
 				this.towel.collider.enabled = true;
@@ -143,7 +143,7 @@ public class ToolsPanelOne : MonoBehaviour
 		{
 			this.waterfall.particleEmitter.emit = false;
 			this.waterfall.audio.Stop();
-			if (this.shower2)
+			if (this.isTowelEnable)
 			{
 				this.shower3.collider.enabled = false;
 				this.towel.collider.enabled = true;
@@ -271,9 +271,9 @@ public class ToolsPanelOne : MonoBehaviour
 	private void EnableShower()
 	{
 		this.shower.SetActive(true);
-		this.shower1 = true;
+		this.isShowerEnable = true;
 		// The shampoo is locked after use, so the foam cannot be reapplied.
-		base.transform.collider.collider.enabled = false;
+		base.transform.collider.enabled = false;
 		base.transform.GetComponent<TweenScale>().enabled = false;
 	}
 
@@ -299,7 +299,7 @@ public class ToolsPanelOne : MonoBehaviour
 	{
 		this.particles.particleEmitter.emit = true;
 		this.isMaskEnable = false;
-		this.shower2 = true;
+		this.isTowelEnable = true;
 	}
 
 	private void EnableBrush()
