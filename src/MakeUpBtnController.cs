@@ -14,11 +14,9 @@ public class MakeUpBtnController : MonoBehaviour
 	/// </summary>
 	private void OnClick()
 	{
-		GameObject[] array = this.deActivePanel;
-		for (int i = 0; i < array.Length; i++)
+		foreach (GameObject panel in this.deActivePanel)
 		{
-			GameObject gameObject = array[i];
-			gameObject.SetActive(false);
+			panel.SetActive(false);
 		}
 		this.activePanel.SetActive(true);
 		this.panelWindow.SetActive(true);
