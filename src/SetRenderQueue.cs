@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class SetRenderQueue : MonoBehaviour
@@ -14,10 +13,10 @@ public class SetRenderQueue : MonoBehaviour
 		this.ren = this.renderer;
 		if (this.ren == null)
 		{
-			ParticleSystem component = base.GetComponent<ParticleSystem>();
-			if (component != null)
+			ParticleSystem particleSystem = base.GetComponent<ParticleSystem>();
+			if (particleSystem != null)
 			{
-				this.ren = component.renderer;
+				this.ren = particleSystem.renderer;
 			}
 		}
 	}
